@@ -97,22 +97,18 @@ public class sea_Judgeanswers : MonoBehaviour
         {
             m_start.GetComponent<Image>().sprite = enable_images[1];
             //choice enable            
-            int[] temp= new int [2];
+            int[] matched = new int[2];
             int p = 0;
             for (int i = 0; i != 6; ++i)
             {
+                if (answer[i].GetComponent<sea_Judgeanswers>().index == index)
                 {
-                    if (answer[i].GetComponent<sea_Judgeanswers>().index == index)
-                    {
-                        answer[i].GetComponent<sea_Judgeanswers>().m_active = false;
-                        temp[p++] = i;
-                    }
+                    answer[i].GetComponent<sea_Judgeanswers>().m_active = false;
+                    matched[p++] = i;
                 }
-
-                
             }
-            int count = temp[0] * 3 + (temp[1] - 3);
-            lines[count].transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
+            int line_index = matched[0] * 3 + (matched[1] - 3);
+            lines[line_index].transform.localScale = Vector3.one;
            
             //set 0
             m_data.GetComponent<Sea_datahandle>().correct = 0;
