@@ -78,7 +78,7 @@ public class Judgeanswer : MonoBehaviour
         m_start.GetComponent<Image>().sprite = ximage;
     }
 
-    IEnumerator WaitAndPrint(float waitTime)
+    IEnumerator WaitAndShowAnimation(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
         m_data.GetComponent<Datahandle>().show_animation = true;
@@ -89,7 +89,7 @@ public class Judgeanswer : MonoBehaviour
     {
         m_enable = false;
         Playsound_Right();
-        StartCoroutine(WaitAndPrint(1.5f));
+        StartCoroutine(WaitAndShowAnimation(1.5f));
     }
 
     void DealWrong()

@@ -127,7 +127,7 @@ public class sea_Judgeanswers : MonoBehaviour
         }
     }
 
-    IEnumerator WaitAndPrint(float waitTime)
+    IEnumerator WaitAndSmallNextCount(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
         m_data.GetComponent<Sea_datahandle>().smallnextcount();
@@ -136,7 +136,7 @@ public class sea_Judgeanswers : MonoBehaviour
     void DealRight()
     {
         Playsound_Right();
-        StartCoroutine(WaitAndPrint(1.5f));
+        StartCoroutine(WaitAndSmallNextCount(1.5f));
     }
 
 }

@@ -49,7 +49,7 @@ public class Judgeanswer_recognize : MonoBehaviour
         wrong_sound.Play();
     }
 
-    IEnumerator WaitAndPrint(float waitTime)
+    IEnumerator WaitAndNextCount(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
         m_data.GetComponent<Datahandle_recognize>().nextCount();
@@ -73,7 +73,7 @@ public class Judgeanswer_recognize : MonoBehaviour
     {
         DisableButton();
         Playsound_Wrong();
-        StartCoroutine(WaitAndPrint(1.5f));
+        StartCoroutine(WaitAndNextCount(1.5f));
         
     }
 
