@@ -18,8 +18,7 @@ public class Load : MonoBehaviour
     i++;
     if (i > 700)
       return;
-    double percentage = 0;
-    percentage = i * 100/ 700.0;
+    double percentage = i * 100/ 700.0;
     int n = (int)percentage;
     GetComponent<Text>().text = "Loading..." + n + "%";
   }
